@@ -135,13 +135,12 @@ namespace Galmevo.SPReporting.Classes
         {
             // holeid in format LINEID-HOLENUM
             string line, num, ext;
-            // Only the third output of SplitHoleID is parsed, so for sample id "AA-105" the hole
-            // number depends on which part the split puts in ext.
+            // The number part of SplitHoleID is parsed, so sample id "AA-105" gives hole 105.
             BaseHole.SplitHoleID(id, out line, out num, out ext);
             int x;
             // TryParse leaves x at zero on failure, but the explicit return below keeps the zero
             // result clear for null or non-numeric parts.
-            if (int.TryParse(ext, out x))
+            if (int.TryParse(num, out x))
                 return x;
             return 0;
         }
@@ -193,7 +192,7 @@ namespace Galmevo.SPReporting.Classes
             // Reads global blast context, so the output for the same delay can change when the
             // sub-millisecond timing setting changes. For example, 15.46 gives "15.5" with the
             // setting on and "15" with it off.
-            if (BlastContext.Context.SPDesignData.AllowSubMSTiming)
+            if (Galmevo.CommonDesign.BlastContext.Context.SPDesignData.AllowSubMSTiming)
                 return delay.ToString("F1");
             else
                 return delay.ToString("F0");

@@ -1,6 +1,5 @@
 using Adapa.Utils;
 
-using Galmevo.Shotplus.Shared;
 
 namespace Galmevo.SPReporting.Classes
 {

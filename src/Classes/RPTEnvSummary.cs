@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Adapa.Utils;
 
-using Galmevo.Shotplus.Shared;
 
 namespace Galmevo.SPReporting.Classes
 {

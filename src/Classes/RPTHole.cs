@@ -721,7 +721,7 @@ namespace Galmevo.SPReporting.Classes
             // Reads a logo image from the Reports folder beside the executable and stores it as
             // JPEG bytes at quality 95. The Bitmap constructor throws if that file is missing, so
             // sample population depends on it being deployed.
-            HoleDiagram = Utilities.SaveJpeg(new System.Drawing.Bitmap(System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\Reports\\Oricalogo.jpg"), 95).ToArray();
+            HoleDiagram = Utilities.SaveJpeg(new System.Drawing.Bitmap(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), "Reports", "Oricalogo.jpg")), 95).ToArray();
             WaterRecharge = 0;
             RedrillTol = 1.1;
             BackFillTol = 1.1;

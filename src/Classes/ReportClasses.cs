@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using Adapa.WinForms;
 using Adapa.Utils;
-using Galmevo.GalmevoUtils;
 
 namespace Galmevo.SPReporting.Classes
 {
@@ -187,10 +186,10 @@ namespace Galmevo.SPReporting.Classes
             // The logo files must sit in a Reports folder beside the executable, or the Bitmap
             // constructor throws and the preview fails. The Bitmap keeps the file locked for as
             // long as the image is alive.
-            MainLogo = new Bitmap(Path.GetDirectoryName(Application.ExecutablePath) + "\\Reports\\Oricalogo.jpg");
-            SubLogo = new Bitmap(Path.GetDirectoryName(Application.ExecutablePath) + "\\Reports\\SubLogo.jpg");
+            MainLogo = new Bitmap(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Reports", "Oricalogo.jpg"));
+            SubLogo = new Bitmap(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Reports", "SubLogo.jpg"));
             RockDensity = 2.3;
-            ProgramLogo = new Bitmap(Path.GetDirectoryName(Application.ExecutablePath) + "\\Reports\\ProgramLogo.jpg");
+            ProgramLogo = new Bitmap(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Reports", "ProgramLogo.jpg"));
         }
     }
 
@@ -238,7 +237,7 @@ namespace Galmevo.SPReporting.Classes
 
             // A logo file stands in for the window capture in the preview; it needs the same
             // Reports folder beside the executable and throws if the file is absent.
-            MainWindow = new Bitmap(Path.GetDirectoryName(Application.ExecutablePath) + "\\Reports\\Oricalogo.jpg");
+            MainWindow = new Bitmap(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Reports", "Oricalogo.jpg"));
         }
         /// <summary>
         /// Returns how many report images are included in the report.
