@@ -362,9 +362,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 grid.Columns.Add(column.CreateGridColumn(_OptionsBehavior.Editable));
             }
-            if (_GridControl.DataSource != null)
+            // A copy of the list is bound, so the grid's position starts afresh on each refresh;
+            // the rows are still the list's own items.
+            IList list = _GridControl.DataSource as IList;
+            if (list != null)
             {
-                grid.DataSource = _GridControl.DataSource;
+                grid.DataSource = Activator.CreateInstance(list.GetType(), list);
             }
             RefreshUnbound();
 

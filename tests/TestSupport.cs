@@ -106,7 +106,7 @@ namespace Galmevo.SPReporting.Tests
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                Form form = OpenForm(formName);
+                Form form = formName == "" ? Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "DialogForm") : OpenForm(formName);
                 if (form == null || !form.Visible)
                 {
                     return;
@@ -119,9 +119,32 @@ namespace Galmevo.SPReporting.Tests
             return seen;
         }
 
-        protected static void Click(Form form, string buttonName)
+        protected static void Click(Control parent, string buttonName)
         {
-            Find<Button>(form, buttonName).PerformClick();
+            Find<Button>(parent, buttonName).PerformClick();
+        }
+
+        /// <summary>
+        /// Shows a control in a window of its own, as the options window does.
+        /// </summary>
+        protected static T Host<T>(T control) where T : Control
+        {
+            Form form = new Form();
+            form.Size = new System.Drawing.Size(600, 450);
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            form.Show();
+            Application.DoEvents();
+            return control;
+        }
+
+        /// <summary>
+        /// The texts of a grid's rows: the cells of each row joined by "|".
+        /// </summary>
+        protected static List<string> Rows(Control parent)
+        {
+            DataGridView grid = Find<DataGridView>(parent, "dataGridView");
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).ToList();
         }
 
         #endregion
