@@ -561,7 +561,9 @@ namespace Galmevo.SPReporting
             SetParameters(report, data);
 
             FastReport.EnvironmentSettings environmentSettings = new FastReport.EnvironmentSettings();
-            // The handler is attached to a settings instance that is not kept.
+            // The designer settings are shared by every settings instance, so the handler is
+            // detached first and stays attached once however often a report is designed.
+            environmentSettings.DesignerSettings.CustomSaveDialog -= new FastReport.Design.OpenSaveDialogEventHandler(this.CustomSaveDialog_Handler);
             environmentSettings.DesignerSettings.CustomSaveDialog += new FastReport.Design.OpenSaveDialogEventHandler(this.CustomSaveDialog_Handler);
 
             // The working directory changes for the whole process. Path.GetDirectoryName throws

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -65,25 +66,24 @@ namespace Galmevo.SPReporting.Tests
             ucReportAdmin admin = Host(new ucReportAdmin());
             DevExpress.XtraGrid.Views.Grid.GridView view = Find<DevExpress.XtraGrid.GridControl>(admin, "gridReports").MainView;
 
+            Queue<string> buttons = new Queue<string>(new[] { "btnOK", "btnNo", "btnYes" });
+            List<string> messages = Answer("XtraMessageBox", box => Click(box, buttons.Dequeue()));
             view.FocusedRowHandle = 0;
-            System.Collections.Generic.List<string> refused = Answer("XtraMessageBox", box => Click(box, "btnOK"));
             Click(admin, "btnDelete");
-            Assert.Contains("cannot be deleted", refused.Single());
+            Assert.Contains("cannot be deleted", messages.Single());
 
             view.FocusedRowHandle = 1;
-            System.Collections.Generic.List<string> confirm = Answer("XtraMessageBox", box => Click(box, "btnNo"));
             Click(admin, "btnDelete");
-            Assert.Contains("Loads.en.frx", confirm.Single());
+            Assert.Contains("Loads.en.frx", messages[1]);
             Assert.True(File.Exists(loads));
 
-            Answer("XtraMessageBox", box => Click(box, "btnYes"));
             Click(admin, "btnDelete");
             Assert.False(File.Exists(loads));
             Assert.Equal(new[] { "True|BlastSummary|False|en|Blast summary" }, Rows(admin));
 
             view.FocusedRowHandle = int.MinValue;
             Click(admin, "btnDelete");
-            Assert.Null(OpenForm("XtraMessageBox"));
+            Assert.Equal(3, messages.Count);
         }
 
         [Fact]

@@ -122,6 +122,20 @@ namespace Galmevo.SPReporting.Tests
         }
 
         [Fact]
+        public void PrintPrintsTheTickedTemplatesWithTheComment()
+        {
+            frmSelectReportDlg dialog = Open(new RecordingGenerator());
+            Tick(dialog, 0);
+            Find<TextBox>(dialog, "editComment").Text = "Printed comment";
+
+            AnswerPrint("Desk printer", 1);
+            Click(dialog, "btnPrint");
+
+            Assert.Contains("Comment: Printed comment", Printed().Single());
+            Assert.Contains("Analytics event ReportPrinted Name=BlastSummary", File.ReadAllText(LogFile.FileName));
+        }
+
+        [Fact]
         public void SelectedHolesOnlyClearsTheCacheAndFetchesAgainWithTheFlag()
         {
             RecordingGenerator generator = new RecordingGenerator();

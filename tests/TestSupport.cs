@@ -19,6 +19,7 @@ namespace Galmevo.SPReporting.Tests
     public abstract class TestSupport : IDisposable
     {
         private readonly CultureInfo _Culture = Thread.CurrentThread.CurrentUICulture;
+        private readonly List<System.Windows.Forms.Timer> _Timers = new List<System.Windows.Forms.Timer>();
 
         static TestSupport()
         {
@@ -31,11 +32,20 @@ namespace Galmevo.SPReporting.Tests
             {
                 File.Delete(file);
             }
+            if (Directory.Exists(FastReport.Report.PrintFolder))
+            {
+                Directory.Delete(FastReport.Report.PrintFolder, true);
+            }
+            Reporting.Instance.ClearPrintSettings();
         }
 
         public virtual void Dispose()
         {
             Thread.CurrentThread.CurrentUICulture = _Culture;
+            foreach (System.Windows.Forms.Timer timer in _Timers)
+            {
+                timer.Dispose();
+            }
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 form.Close();
@@ -96,26 +106,28 @@ namespace Galmevo.SPReporting.Tests
         }
 
         /// <summary>
-        /// Answers the next modal window of that name once it is open: its text and its labels'
-        /// texts are added to the returned list, then the action runs on it.
+        /// Answers each modal window of that name ("" for a file dialog) opened until the test
+        /// ends: its text and its labels' texts are added to the returned list, then the action
+        /// runs on it.
         /// </summary>
-        protected static List<string> Answer(string formName, Action<Form> action)
+        protected List<string> Answer(string formName, Action<Form> action)
         {
             List<string> seen = new List<string>();
+            HashSet<Form> answered = new HashSet<Form>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
                 Form form = formName == "" ? Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "DialogForm") : OpenForm(formName);
-                if (form == null || !form.Visible)
+                if (form == null || !form.Visible || !answered.Add(form))
                 {
                     return;
                 }
-                timer.Stop();
                 seen.Add(form.Text + "|" + string.Join("|", form.Controls.OfType<Label>().Select(l => l.Text)));
                 action(form);
             };
             timer.Start();
+            _Timers.Add(timer);
             return seen;
         }
 
@@ -145,6 +157,25 @@ namespace Galmevo.SPReporting.Tests
         {
             DataGridView grid = Find<DataGridView>(parent, "dataGridView");
             return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).ToList();
+        }
+
+        #endregion
+
+        #region printing
+
+        protected static List<string> Printed()
+        {
+            return Directory.Exists(FastReport.Report.PrintFolder) ? Directory.GetFiles(FastReport.Report.PrintFolder).OrderBy(f => f).Select(File.ReadAllText).ToList() : new List<string>();
+        }
+
+        protected List<string> AnswerPrint(string printer, int copies)
+        {
+            return Answer("PrintDialog", dialog =>
+            {
+                Find<TextBox>(dialog, "textPrinter").Text = printer;
+                Find<NumericUpDown>(dialog, "numCopies").Value = copies;
+                Click(dialog, "btnOK");
+            });
         }
 
         #endregion
