@@ -343,7 +343,9 @@ namespace FastReport
             Label data = new Label();
             data.Name = "labelData";
             data.Dock = DockStyle.Top;
-            data.Text = "Data: " + string.Join(", ", _Data.Keys.ToArray());
+            data.Height = 60;
+            string dataNames = Environment.NewLine + "Data: " + string.Join(", ", _Data.Keys.ToArray());
+            data.Text = "File: " + _FileName + dataNames;
             Button save = NewButton("btnSave", "Save", 0, 0);
             save.Dock = DockStyle.Bottom;
             save.Click += delegate
@@ -359,9 +361,11 @@ namespace FastReport
                     File.WriteAllText(e.FileName, template.Text);
                     _FileName = e.FileName;
                     form.Text = "Designer - " + _FileName + " - " + Res.LocaleName;
+                    data.Text = "File: " + _FileName + dataNames;
                 }
             };
             form.Controls.AddRange(new Control[] { template, data, save });
+            form.Shown += delegate { template.Select(0, 0); };
             form.Show();
         }
 
