@@ -26,7 +26,8 @@ namespace DevExpress.Utils
         public HorzAlignment HAlignment { get; set; }
 
         /// <summary>
-        /// The alignment as a Windows Forms content alignment in the middle of the line.
+        /// The alignment as a Windows Forms content alignment in the middle of the line; grid cells
+        /// use the same values.
         /// </summary>
         internal ContentAlignment ContentAlignment
         {

@@ -562,26 +562,13 @@ namespace DevExpress.XtraGrid.Columns
             }
             if (_AppearanceCell.Options.UseTextOptions)
             {
-                result.DefaultCellStyle.Alignment = ToCellAlignment(_AppearanceCell.TextOptions.HAlignment);
+                result.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)_AppearanceCell.TextOptions.ContentAlignment;
             }
             if (_AppearanceHeader.Options.UseTextOptions)
             {
-                result.HeaderCell.Style.Alignment = ToCellAlignment(_AppearanceHeader.TextOptions.HAlignment);
+                result.HeaderCell.Style.Alignment = (DataGridViewContentAlignment)_AppearanceHeader.TextOptions.ContentAlignment;
             }
             return result;
-        }
-
-        private static DataGridViewContentAlignment ToCellAlignment(HorzAlignment alignment)
-        {
-            switch (alignment)
-            {
-                case HorzAlignment.Center:
-                    return DataGridViewContentAlignment.MiddleCenter;
-                case HorzAlignment.Far:
-                    return DataGridViewContentAlignment.MiddleRight;
-                default:
-                    return DataGridViewContentAlignment.MiddleLeft;
-            }
         }
     }
 }
