@@ -274,10 +274,11 @@ namespace Galmevo.SPReporting
             report.PrintSettings.ShowDialog = showDialog;
             LocalizeReports();
             SetParameters(report);    
-            report.Print();
+            bool printed = report.Print();
 
-            // Settings are saved after printing so the choices from the first dialog are kept.
-            if (_PrintSettings == null)
+            // Settings are saved after printing so the choices from the first dialog are kept; a
+            // cancelled dialog saves nothing and shows again on the next print.
+            if (printed && _PrintSettings == null)
             {
                 _PrintSettings = new FastReport.PrintSettings();
                 _PrintSettings.Assign(report.PrintSettings);

@@ -277,26 +277,27 @@ namespace FastReport
             form.Show();
         }
 
-        public void Print()
+        public bool Print()
         {
             Prepare();
-            PrintPrepared();
+            return PrintPrepared();
         }
 
         /// <summary>
         /// Asks for printer and copies first when PrintSettings.ShowDialog is set; then writes
-        /// the prepared pages to a file in PrintFolder.
+        /// the prepared pages to a file in PrintFolder. False when the print dialog is cancelled.
         /// </summary>
-        public void PrintPrepared()
+        public bool PrintPrepared()
         {
             if (_PrintSettings.ShowDialog && !AskPrintSettings())
             {
-                return;
+                return false;
             }
             Directory.CreateDirectory(PrintFolder);
             _PrintCount++;
             string fileName = Path.Combine(PrintFolder, DateTime.Now.ToString("yyyyMMdd-HHmmss") + "-" + _PrintCount + ".txt");
             File.WriteAllText(fileName, "Printer: " + _PrintSettings.Printer + Environment.NewLine + "Copies: " + _PrintSettings.Copies + Environment.NewLine + PagesText());
+            return true;
         }
 
         private bool AskPrintSettings()

@@ -50,6 +50,11 @@ namespace Galmevo.SPReporting.Tests
             Assert.True(File.Exists(Path.Combine(UserFolder, "Cache.xml")));
             Assert.Empty(again.Reports);
             Assert.Equal("Edited", again.DesignReports.Single(r => r.Name == "BlastSummary").Description);
+
+            string cacheFile = Path.Combine(UserFolder, "Cache.xml");
+            File.WriteAllText(cacheFile, File.ReadAllText(cacheFile).Substring(0, 120));
+            Assert.Equal("Blast summary", new ReportCache("en").Reports.Single().Description);
+            Assert.EndsWith("</Files>", File.ReadAllText(cacheFile));
         }
 
         [Fact]

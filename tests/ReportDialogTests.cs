@@ -19,6 +19,7 @@ namespace Galmevo.SPReporting.Tests
     {
         private readonly ReportSampleDataGenerator _Samples = new ReportSampleDataGenerator();
         public readonly List<string> Calls = new List<string>();
+        public List<ReportDataCollection> DataList;
 
         public void BeginReportingSession()
         {
@@ -28,6 +29,7 @@ namespace Galmevo.SPReporting.Tests
         public void GetReportDataSources(string sourceReq, List<ReportDataCollection> dataList, bool selectedOnly, object extraData)
         {
             Calls.Add(sourceReq + (selectedOnly ? " selected" : ""));
+            DataList = dataList;
             _Samples.GetReportDataSources(sourceReq, dataList, selectedOnly, extraData);
         }
 
@@ -147,6 +149,7 @@ namespace Galmevo.SPReporting.Tests
             Click(dialog, "btnPreview");
 
             Assert.Equal(new[] { "RPTHeader", "RPTBlastSummary", "Clear", "RPTHeader selected", "RPTBlastSummary selected" }, generator.Calls);
+            Assert.Equal(new[] { "RPTHeader", "RPTBlastSummary" }, generator.DataList.Select(d => d.Name));
         }
 
         [Fact]

@@ -143,6 +143,17 @@ namespace Galmevo.SPReporting.Tests
         }
 
         [Fact]
+        public void CancelledLoggerPrintAsksAgainOnTheNextPrint()
+        {
+            List<string> dialogs = Answer("PrintDialog", dialog => Click(dialog, "btnCancel"));
+            Reporting.Instance.PrintLoggerReport(Sample<RPTHeader>()[0], Sample<RPTEBSLoggerHeader>()[0], Sample<RPTEBSLogger>(), "EBSLogger");
+            Reporting.Instance.PrintLoggerReport(Sample<RPTHeader>()[0], Sample<RPTEBSLoggerHeader>()[0], Sample<RPTEBSLogger>(), "EBSLogger");
+
+            Assert.Equal(2, dialogs.Count);
+            Assert.Empty(Printed());
+        }
+
+        [Fact]
         public void StatusAndFieldReportsShowTheirRows()
         {
             Reporting.Instance.PrintStatusReport(Sample<RPTHeader>()[0], Sample<RPTEBSBlasterStatus>(), "EBSStatus");

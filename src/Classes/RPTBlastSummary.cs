@@ -514,9 +514,7 @@ namespace Galmevo.SPReporting.Classes
             BlastholeLength6        = 6.6;
             BlastholeLength7        = 7.7;
             BlastholeLength8        = 8.8;
-            // Slot 9 repeats slot 8's value here, so a preview cannot tell BlastholeLength8 from
-            // BlastholeLength9 by the number alone.
-            BlastholeLength9        = 8.8;
+            BlastholeLength9        = 9.9;
             BlastholeLength10        = 10.1;
             BlastholeLength11        = 11.1;
             BlastholeLength12        = 12.1;

@@ -208,7 +208,7 @@ namespace Galmevo.SPReporting.Classes
 
                             XmlNode mainNode = doc["Files"];
                             // A file without a Files root makes mainNode null and this loop
-                            // throws.
+                            // throws; the catch below then drops what was read.
                             foreach (XmlNode node in mainNode.ChildNodes)
                             {
                                 if (node.Name == "File")
@@ -225,6 +225,13 @@ namespace Galmevo.SPReporting.Classes
                             }
                         }
                     }
+                }
+                catch (Exception ex)
+                {
+                    // A truncated or malformed cache file is dropped; the audit that follows
+                    // parses every report file again and rewrites the cache file.
+                    AppUtils.LogError("Report file cache could not be read: " + ex.Message);
+                    _CacheData.Clear();
                 }
                 finally
                 {
@@ -639,9 +646,8 @@ namespace Galmevo.SPReporting.Classes
             }
             set
             {
-                // An empty string splits to one empty entry, so a round trip of no sources gives a
-                // list holding "".
-                string[] parts = value.Split('|');
+                // Empty entries are skipped, so a round trip of no sources gives an empty list.
+                string[] parts = value.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                 _DataSources.Clear();
 
                 foreach (string s in parts)

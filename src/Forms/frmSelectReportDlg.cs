@@ -150,8 +150,8 @@ namespace Galmevo.SPReporting.Forms
         }
 
         /// <summary>
-        /// The data collections live for the whole dialog and are disposed only here, so previews
-        /// and prints can reuse them.
+        /// The data collections live until the dialog closes or the "selected only" option is
+        /// toggled, so previews and prints can reuse them; those still held are disposed here.
         /// </summary>
         private void frmSelectReportDlg_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -267,11 +267,13 @@ namespace Galmevo.SPReporting.Forms
             if (_AllDataFetched || DataGenerator == null)
                 return;
 
-            // A null list means fetch every data source at once; after that the flag stops all
-            // further fetches until the "selected only" option is toggled.
+            // A null list means fetch every data source at once, in place of those fetched by
+            // name so far; after that the flag stops all further fetches until the "selected
+            // only" option is toggled.
             if (sourceNames == null)
             {
                 _AllDataFetched = true;
+                _DataObjects.Clear();
                 DataGenerator.GetReportDataSources(null, _DataObjects, chkSelected.Checked, null);
                 return;
             }
@@ -391,13 +393,18 @@ namespace Galmevo.SPReporting.Forms
 
         /// <summary>
         /// Switching between all data and the current selection invalidates everything fetched so
-        /// far, so the generator cache and both fetch records are reset and the next preview or
-        /// print refetches.
+        /// far, so the generator cache, the fetched collections and both fetch records are reset
+        /// and the next preview or print refetches.
         /// </summary>
         private void chkSelected_CheckedChanged(object sender, EventArgs e)
         {
             if (_DataGenerator != null)
                 _DataGenerator.ClearCachedData();
+            foreach (ReportDataCollection collection in _DataObjects)
+            {
+                collection.Dispose();
+            }
+            _DataObjects.Clear();
             _AllDataFetched = false;
             _DataFetched.Clear();
         }
