@@ -33,6 +33,11 @@ namespace Galmevo.SPReporting.Tests
             return text;
         }
 
+        private static void PrintLogger(string reportName)
+        {
+            Reporting.Instance.PrintLoggerReport(Sample<RPTHeader>()[0], Sample<RPTEBSLoggerHeader>()[0], Sample<RPTEBSLogger>(), reportName);
+        }
+
         private static string Normal(string path)
         {
             return path == "" ? "" : Path.GetFullPath(path.Replace('\\', '/'));
@@ -125,8 +130,8 @@ namespace Galmevo.SPReporting.Tests
             Assert.Contains("49 line AAAAAA hole 149 det #1234CDEF", Preview());
 
             List<string> dialogs = AnswerPrint("Desk printer", 2);
-            Reporting.Instance.PrintLoggerReport(Sample<RPTHeader>()[0], Sample<RPTEBSLoggerHeader>()[0], Sample<RPTEBSLogger>(), "EBSLogger");
-            Reporting.Instance.PrintLoggerReport(Sample<RPTHeader>()[0], Sample<RPTEBSLoggerHeader>()[0], Sample<RPTEBSLogger>(), "EBSLogger");
+            PrintLogger("EBSLogger");
+            PrintLogger("EBSLogger");
             Pump(() => dialogs.Count > 1);
 
             Assert.Single(dialogs);
@@ -134,11 +139,11 @@ namespace Galmevo.SPReporting.Tests
             Assert.All(Printed(), p => Assert.StartsWith("Printer: Desk printer" + Environment.NewLine + "Copies: 2", p));
 
             Reporting.Instance.ClearPrintSettings();
-            Reporting.Instance.PrintLoggerReport(Sample<RPTHeader>()[0], Sample<RPTEBSLoggerHeader>()[0], Sample<RPTEBSLogger>(), "EBSLogger");
+            PrintLogger("EBSLogger");
             Assert.Equal(2, dialogs.Count);
 
             List<string> message = Answer("XtraMessageBox", box => Click(box, "btnOK"));
-            Reporting.Instance.PrintLoggerReport(Sample<RPTHeader>()[0], Sample<RPTEBSLoggerHeader>()[0], Sample<RPTEBSLogger>(), "NoLogger");
+            PrintLogger("NoLogger");
             Assert.Contains("\"NoLogger\" is missing", message.Single());
         }
 
@@ -146,8 +151,8 @@ namespace Galmevo.SPReporting.Tests
         public void CancelledLoggerPrintAsksAgainOnTheNextPrint()
         {
             List<string> dialogs = Answer("PrintDialog", dialog => Click(dialog, "btnCancel"));
-            Reporting.Instance.PrintLoggerReport(Sample<RPTHeader>()[0], Sample<RPTEBSLoggerHeader>()[0], Sample<RPTEBSLogger>(), "EBSLogger");
-            Reporting.Instance.PrintLoggerReport(Sample<RPTHeader>()[0], Sample<RPTEBSLoggerHeader>()[0], Sample<RPTEBSLogger>(), "EBSLogger");
+            PrintLogger("EBSLogger");
+            PrintLogger("EBSLogger");
 
             Assert.Equal(2, dialogs.Count);
             Assert.Empty(Printed());
