@@ -23,7 +23,6 @@ namespace Galmevo.SPReporting
         {
             Assembly asm = Assembly.GetExecutingAssembly();
             List<String> lstAll = new List<String>();
-            List<String> lstFinal = new List<String>();
             foreach (Type item in asm.GetTypes())
             {
                 if (item.Name != "BaseReportItem")
@@ -37,11 +36,7 @@ namespace Galmevo.SPReporting
                     }
                 }
             }
-            foreach (String sItem in lstAll)
-            {
-                lstFinal.Add(sItem);
-            }
-            return lstFinal;
+            return lstAll;
         }
 
         /// <summary>
@@ -51,7 +46,6 @@ namespace Galmevo.SPReporting
         private object GetSampleData(string name) 
         {
             Assembly asm = Assembly.GetExecutingAssembly();
-            Type tReportType = asm.GetType("Galmevo.SPReporting.Classes." + name);
             try
             {
                 // The instance is used to find the element type and the sample count; the list
