@@ -643,14 +643,14 @@ namespace Galmevo.SPReporting.Classes
             // "C4". With the 30 samples from SampleSize, rows A to C result.
             int Seq = (seq % 10) + 1;
             HoleNumber = Seq.ToString();
-            char chr = (char)((int)'A' + seq / 10);
+            char chr = (char)('A' + seq / 10);
             RowID = chr.ToString();
             HoleID = RowID + HoleNumber;
             DipOrder = seq;
             LoadOrder = seq;
             // Depth grows by 0.1 along a row and starts again each row. For seq 23 it is 0.3 +
             // 10.1 = 10.4.
-            Depth = (((double)(seq % 10) * 0.1) + 10.1);
+            Depth = (seq % 10) * 0.1 + 10.1;
             SubDrill = 1.5;
             BenchHeight = 15.2;
             Diameter = 102;
@@ -750,7 +750,7 @@ namespace Galmevo.SPReporting.Classes
             Deck1Tolerance = 0.1;
             Deck1LoadedProduct = Deck1Product;
             Deck1LoadedAmount = Deck1Amount + 10;
-            Deck1LoadedAmountUnit = Deck1AmountUnit; ;
+            Deck1LoadedAmountUnit = Deck1AmountUnit;
             Deck1LoadedLength = Deck1Length;
             Deck1LoadedHorizon = Deck1Horizon;
 

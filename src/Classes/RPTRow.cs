@@ -59,7 +59,7 @@ namespace Galmevo.SPReporting.Classes
         {
             // Turns the sequence into a letter by offsetting from 'A': seq 0 gives "A" and seq 3
             // gives "D".
-            this.RowID = Convert.ToChar((int)'A' + seq).ToString();
+            this.RowID = Convert.ToChar('A' + seq).ToString();
             this.StartXCoord = 345678.9;
             this.StartYCoord = 5678.9;
             this.StartZCoord = 99.9;

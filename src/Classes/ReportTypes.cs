@@ -1040,7 +1040,7 @@ namespace Galmevo.SPReporting.Classes
         public override void SamplePopulate(int seq)
         {
             // seq / 6 is already integer division, so the conversion does not change the value.
-            HoleIndex = Convert.ToInt32(seq / 6);
+            HoleIndex = seq / 6;
             DeckNum = seq % 6;
             switch (seq % 6)
             {
