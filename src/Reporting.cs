@@ -81,10 +81,10 @@ namespace Galmevo.SPReporting
         }
 
         // empty default 
-        public string GetReportFileName(string _reportname, bool defaultEnglish)
+        public string GetReportFileName(string reportName, bool defaultEnglish)
         {
             // localized filname in user data folder
-            string res = AppUtils.GetAppDataSubfolder(REPORT_FOLDER) + @"\" + _reportname + "." + LocalizationMgr.CurrentCultureName + ".frx";
+            string res = AppUtils.GetAppDataSubfolder(REPORT_FOLDER) + @"\" + reportName + "." + LocalizationMgr.CurrentCultureName + ".frx";
 
             LogFile.Add(LogLevel.Debug, "GetReportFileName checking " + res);
 
@@ -92,7 +92,7 @@ namespace Galmevo.SPReporting
                 return res;
 
             // filename in user data folder
-            res = AppUtils.GetAppDataSubfolder(REPORT_FOLDER) + @"\" + _reportname + ".en.frx";
+            res = AppUtils.GetAppDataSubfolder(REPORT_FOLDER) + @"\" + reportName + ".en.frx";
             LogFile.Add(LogLevel.Debug, "GetReportFileName checking " + res);
 
             // Non-short-circuit &, so the English file is only used when the flag is set.
@@ -100,28 +100,28 @@ namespace Galmevo.SPReporting
                 return res;
 
             // localized filename in system folder
-            res = AppUtils.ExePath() + SYSTEM_FIXREPORT_FOLDER + _reportname + "." + LocalizationMgr.CurrentCultureName + ".frx";
+            res = AppUtils.ExePath() + SYSTEM_FIXREPORT_FOLDER + reportName + "." + LocalizationMgr.CurrentCultureName + ".frx";
             LogFile.Add(LogLevel.Debug, "GetReportFileName checking " + res);
 
             if (File.Exists(res))
                 return res;
 
             // filename in system folder
-            res = AppUtils.ExePath() + SYSTEM_FIXREPORT_FOLDER + _reportname + ".en.frx";
+            res = AppUtils.ExePath() + SYSTEM_FIXREPORT_FOLDER + reportName + ".en.frx";
             LogFile.Add(LogLevel.Debug, "GetReportFileName checking " + res);
 
             if (File.Exists(res) & defaultEnglish)
                 return res;
 
             // localized filename in system folder
-            res = AppUtils.ExePath() + SYSTEM_REPORT_FOLDER + _reportname + "." + LocalizationMgr.CurrentCultureName + ".frx";
+            res = AppUtils.ExePath() + SYSTEM_REPORT_FOLDER + reportName + "." + LocalizationMgr.CurrentCultureName + ".frx";
             LogFile.Add(LogLevel.Debug, "GetReportFileName checking " + res);
 
             if (File.Exists(res))
                 return res;
 
             // filename in system folder
-            res = AppUtils.ExePath() + SYSTEM_REPORT_FOLDER + _reportname + ".en.frx";
+            res = AppUtils.ExePath() + SYSTEM_REPORT_FOLDER + reportName + ".en.frx";
             LogFile.Add(LogLevel.Debug, "GetReportFileName checking " + res);
 
             if (File.Exists(res) & defaultEnglish)
@@ -130,16 +130,16 @@ namespace Galmevo.SPReporting
             return "";
         }
         // localizes report given report base name and culture
-        protected string GetReportFileNameLocalized(string _reportname, string culture)
+        protected string GetReportFileNameLocalized(string reportName, string culture)
         {
             // localized in user data folder
-            string res = AppUtils.GetAppDataSubfolder(REPORT_FOLDER) + @"\" + _reportname + "." + culture + ".frx";
+            string res = AppUtils.GetAppDataSubfolder(REPORT_FOLDER) + @"\" + reportName + "." + culture + ".frx";
 
             if (File.Exists(res))
                 return res;
 
             // localized filename in system folder
-            res = AppUtils.ExePath() + SYSTEM_REPORT_FOLDER + _reportname + "." + culture + ".frx";
+            res = AppUtils.ExePath() + SYSTEM_REPORT_FOLDER + reportName + "." + culture + ".frx";
             LogFile.Add(LogLevel.Debug, "GetReportFileNameLocalized checking " + res);
 
             if (File.Exists(res))

@@ -137,11 +137,11 @@ namespace Galmevo.SPReporting.Classes
             string line, num, ext;
             // The number part of SplitHoleID is parsed, so sample id "AA-105" gives hole 105.
             BaseHole.SplitHoleID(id, out line, out num, out ext);
-            int x;
-            // TryParse leaves x at zero on failure, but the explicit return below keeps the zero
-            // result clear for null or non-numeric parts.
-            if (int.TryParse(num, out x))
-                return x;
+            int holeNum;
+            // TryParse leaves holeNum at zero on failure, but the explicit return below keeps the
+            // zero result clear for null or non-numeric parts.
+            if (int.TryParse(num, out holeNum))
+                return holeNum;
             return 0;
         }
 

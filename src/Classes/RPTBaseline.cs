@@ -139,8 +139,8 @@ namespace Galmevo.SPReporting.Classes
         /// </summary>
         public void Dispose(bool disposing)
         {
-            foreach (RPTRow holeitem in _Rows)
-                holeitem.Dispose();
+            foreach (RPTRow rowitem in _Rows)
+                rowitem.Dispose();
         }
 
         public void Dispose()

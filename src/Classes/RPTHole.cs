@@ -639,12 +639,12 @@ namespace Galmevo.SPReporting.Classes
         public override void SamplePopulate(int seq)
         {
             // Hole numbers run 1 to 10 within a row, and each block of ten seq values moves to the
-            // next letter. For seq 23: Seq = 3 + 1 = 4 and chr = 'A' + 2 = 'C', giving HoleID
-            // "C4". With the 30 samples from SampleSize, rows A to C result.
-            int Seq = (seq % 10) + 1;
-            HoleNumber = Seq.ToString();
-            char chr = (char)('A' + seq / 10);
-            RowID = chr.ToString();
+            // next letter. For seq 23: numberInRow = 3 + 1 = 4 and rowLetter = 'A' + 2 = 'C',
+            // giving HoleID "C4". With the 30 samples from SampleSize, rows A to C result.
+            int numberInRow = (seq % 10) + 1;
+            HoleNumber = numberInRow.ToString();
+            char rowLetter = (char)('A' + seq / 10);
+            RowID = rowLetter.ToString();
             HoleID = RowID + HoleNumber;
             DipOrder = seq;
             LoadOrder = seq;

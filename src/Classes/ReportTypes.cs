@@ -172,7 +172,7 @@ namespace Galmevo.SPReporting.Classes
             SurveyStElevation = 100;
 
             // Reading numbers start at 1, not 0, and run 1 to 5 within each station.
-            int rp = 1;
+            int readingNumber = 1;
             // Appends to the existing list without clearing it, so populating the same object
             // twice gives ten readings.
             for (var i = 0; i < 5; i++)
@@ -183,9 +183,9 @@ namespace Galmevo.SPReporting.Classes
                 // and reading numbers starting at 0.
                 raw.SamplePopulate(i);
                 raw.StationID = StationID;
-                raw.ReadingID = rp;
-                raw.RecNum = rp;
-                rp++;
+                raw.ReadingID = readingNumber;
+                raw.RecNum = readingNumber;
+                readingNumber++;
                 _RawData.Add(raw);
             }
         }
