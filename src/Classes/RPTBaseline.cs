@@ -132,7 +132,7 @@ namespace Galmevo.SPReporting.Classes
 
         #endregion
 
-        #region IDispsable pattern
+        #region IDisposable pattern
         /// <summary>
         /// Disposes every row in list order, and the loop runs the same whether disposing is true
         /// or false.

@@ -141,7 +141,7 @@ namespace Galmevo.SPReporting.Classes
 
         #endregion
 
-        #region IDispsable pattern
+        #region IDisposable pattern
         public void Dispose(bool disposing)
         {
             // Disposes each hole in list order and does not read the disposing flag.
