@@ -42,7 +42,7 @@ namespace Galmevo.SPReporting.Classes
 
         public string CacheFileName
         {
-            get { return _CacheFileName(); }
+            get { return GetCacheFileName(); }
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace Galmevo.SPReporting.Classes
             WriteCache(); 
         }
 
-        private string _CacheFileName()
+        private string GetCacheFileName()
         {
             return AppUtils.GetAppDataSubfolder("Reports") + "\\" + CACHE_FILENAME;
         }
@@ -188,7 +188,7 @@ namespace Galmevo.SPReporting.Classes
                         return;
                     }
 
-                    string filename = _CacheFileName();
+                    string filename = GetCacheFileName();
                     if (System.IO.File.Exists(filename))
                     {
                         XmlDocument doc = new XmlDocument();
@@ -533,7 +533,7 @@ namespace Galmevo.SPReporting.Classes
 
                     // XmlTextWriter creates or truncates the file, so the whole cache is rewritten
                     // each time.
-                    using (XmlTextWriter writer = new XmlTextWriter(_CacheFileName(), Encoding.UTF8))
+                    using (XmlTextWriter writer = new XmlTextWriter(GetCacheFileName(), Encoding.UTF8))
                     {
                         writer.WriteStartDocument();
                         writer.WriteStartElement("Files");
