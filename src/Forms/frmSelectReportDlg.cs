@@ -155,15 +155,24 @@ namespace Galmevo.SPReporting.Forms
         /// </summary>
         private void frmSelectReportDlg_FormClosing(object sender, FormClosingEventArgs e)
         {
-            foreach (ReportDataCollection collection in _DataObjects)
-            {
-                collection.Dispose();
-            }
+            DisposeDataObjects();
             
             _UIPrefs.Save();
 
             // Watching stops here so no change event arrives while the form is being torn down.
             fileSystemWatcher1.EnableRaisingEvents = false;
+        }
+
+        /// <summary>
+        /// Disposes the fetched data collections and empties their list.
+        /// </summary>
+        private void DisposeDataObjects()
+        {
+            foreach (ReportDataCollection collection in _DataObjects)
+            {
+                collection.Dispose();
+            }
+            _DataObjects.Clear();
         }
 
         /// <summary>
@@ -400,11 +409,7 @@ namespace Galmevo.SPReporting.Forms
         {
             if (_DataGenerator != null)
                 _DataGenerator.ClearCachedData();
-            foreach (ReportDataCollection collection in _DataObjects)
-            {
-                collection.Dispose();
-            }
-            _DataObjects.Clear();
+            DisposeDataObjects();
             _AllDataFetched = false;
             _DataFetched.Clear();
         }
