@@ -19,9 +19,11 @@ namespace Galmevo.SPReporting.Tests
             return data;
         }
 
-        private static List<T> Sample<T>() where T : BaseReportItem, new()
+        private static List<T> Sample<T>()
         {
-            return Enumerable.Range(0, new T().SampleSize()).Select(i => { T item = new T(); item.SamplePopulate(i); return item; }).ToList();
+            List<ReportDataCollection> data = new List<ReportDataCollection>();
+            new ReportSampleDataGenerator().GetReportDataSources(typeof(T).Name, data, false, null);
+            return (List<T>)data.Single().Data;
         }
 
         private static string Preview()
